@@ -90,8 +90,6 @@ namespace CyUSBFindDevice
             }
             foreach(var element in Devicelist)
             {
-                element.ToString();
-                
                 //Typecasting and fetching required details from the object of CyUSBDevice.
                  
                 FxDev = element as CyUSBDevice;
