@@ -11,14 +11,11 @@ namespace CyUSB
 {
     public static class CyConst
     {
-        internal static string ClassGuid;
-
         /// <summary>
-        /// Keeps the class GUID; Linux has no device interface classes, so it filters nothing.
+        /// Linux has no device interface classes, so the class GUID filters nothing.
         /// </summary>
         public static void SetClassGuid(string guid)
         {
-            ClassGuid = guid;
         }
     }
 
